@@ -105,7 +105,7 @@ public class Engine
         if (scene != "Level1")
             return $"scene {scene}: none of this project's scripts are in it; the menu stored {stored}";
         string status = $"scene Level1 | shown: {Shown()} | {stored} | Audio1: {Sounding((AudioSource)named["Audio1"])} | Audio2: {Sounding((AudioSource)named["Audio2"])}";
-        if (button != null && buttons.ContainsValue(button))
+        if (button != null)
             status += $" | button {button.numberof} text: " + (button.Texto.color == button.Highlight ? "highlight" : button.Texto.color == button.NormalColor ? "normal" : "unset");
         return status;
     }
