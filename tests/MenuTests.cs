@@ -6,7 +6,7 @@ using Xunit;
 // PlayerPrefs, Input and SceneManager are static: one test at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests
+public class MenuTests
 {
     static Engine Menu()
     {
